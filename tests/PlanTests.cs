@@ -53,5 +53,12 @@ namespace Tests
             string dir = Run(new Dictionary<string, string> { { "x.in", "2 1 P\nX 1x1 2\n" } });
             Assert.False(File.Exists(Path.Combine(dir, "x.04")));
         }
+
+        [Fact]
+        public void LaysTwoByTwoBricksUpToTheEdges()
+        {
+            string dir = Run(new Dictionary<string, string> { { "four.in", "4 4 P\nR 2x2 4\n" } });
+            AssertPlan(Path.Combine(dir, "four.04"), "4 4 P", "1 1 1 R 2X2", "1 3 1 R 2X2", "1 1 3 R 2X2", "1 3 3 R 2X2", "");
+        }
     }
 }

@@ -179,10 +179,10 @@ namespace Plan
                             }
                             else
                             {
-                                // A 2x2 needs two more cells along each axis, and the three cells
+                                // A 2x2 needs one more cell along each axis, and the three cells
                                 // besides the start must be free, since the scan only checks the
                                 // start cell.
-                                if (di2 < X - 2 && dj < Y - 2)
+                                if (di2 < X - 1 && dj < Y - 1)
                                 {
                                     if (pieces.Any(c => c.Item4 == 2 && c.Item5 == 2 && c.Item6 > 0) && !map[di2 + 1, dj] && !map[di2, dj + 1] && !map[di2 + 1, dj + 1])
                                     {
