@@ -20,6 +20,8 @@ namespace grafika
 				if (components != null) {
 					components.Dispose();
 				}
+				graphics.Dispose();
+				myPen1.Dispose();
 			}
 			base.Dispose(disposing);
 		}

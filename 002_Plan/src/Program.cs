@@ -39,6 +39,7 @@ namespace Plan
                     while (!sr.EndOfStream)
                     {
                         t = Separate(sr.ReadLine());
+                        if (t.Count == 0) continue;
                         // A piece is stored as R, G, B, size x, size y and the count left; Divide
                         // lowers the count by one for each brick placed.
                         int R, G, B, x, y, p = 0;
@@ -98,7 +99,7 @@ namespace Plan
                     // Skips a free cell only when every clause is false, which needs di2 equal to
                     // both 0 and X - 1 and dj equal to both 0 and Y - 1, so a 1x1 grid that is not
                     // type P or PB and not on its first pass; in every other case a brick is
-                    // placed.
+                    // placed. A skipped cell ends the build and drops the floor just opened.
                     if (di2 != 0 || di2 != X - 1 || dj != 0 || dj != Y - 1 || type.ToUpper() == "P" || type.ToUpper() == "PB" || first)
                     {
                         // The switch keys on the cells left in the row (X - di2). Each case tries
@@ -170,7 +171,7 @@ namespace Plan
                             case 2:
                             // Puts a 1x2 piece across two X cells when only one Y row remains,
                             // before trying a 2x2.
-                            if (Y - dj == 1 && pieces.Any(c => c.Item4 == 1 && c.Item5 == 2 && c.Item6 > 0))
+                            if (Y - dj == 1 && pieces.Any(c => c.Item4 == 1 && c.Item5 == 2 && c.Item6 > 0) && !map[di2 + 1, dj])
                             {
                                 var i = Divide(1, 2);
                                 Floors.Last().Add(new Tuple<string, int, int, int, int, int>(pieces[i].Item1.ToString("X2") + pieces[i].Item2.ToString("X2") + pieces[i].Item3.ToString("X2"), 2, 1, di2, dj, Floors.Count()));
@@ -196,18 +197,19 @@ namespace Plan
                             }
                                 break;
                             case 3:
-                                if (pieces.Any(c => c.Item4 == 1 && c.Item5 == 3 && c.Item6 > 0))
+                                if (pieces.Any(c => c.Item4 == 1 && c.Item5 == 3 && c.Item6 > 0) && !map[di2 + 1, dj] && !map[di2 + 2, dj])
                                 {
                                     var i = Divide(1, 3);
                                     Floors.Last().Add(new Tuple<string, int, int, int, int, int>(pieces[i].Item1.ToString("X2") + pieces[i].Item2.ToString("X2") + pieces[i].Item3.ToString("X2"), 3, 1, di2, dj, Floors.Count()));
                                     // Marks three cells along X from the start cell, which stays
-                                    // within the grid because X - di2 is at least 3 here.
+                                    // within the grid because X - di2 is at least 3 here; they were
+                                    // checked free above, as an earlier vertical brick may hold one.
                                     map[di2, dj] = true; map[di2 + 1, dj] = true; map[di2 + 2, dj] = true;
                                 }
                                 else goto case 2;
                                 break;
                             default:
-                                if (pieces.Any(c => c.Item4 == 1 && c.Item5 == 4 && c.Item6 > 0))
+                                if (pieces.Any(c => c.Item4 == 1 && c.Item5 == 4 && c.Item6 > 0) && !map[di2 + 1, dj] && !map[di2 + 2, dj] && !map[di2 + 3, dj])
                                 {
                                     var i = Divide(1, 4);
                                     Floors.Last().Add(new Tuple<string, int, int, int, int, int>(pieces[i].Item1.ToString("X2") + pieces[i].Item2.ToString("X2") + pieces[i].Item3.ToString("X2"), 4, 1, di2, dj, Floors.Count()));
@@ -217,6 +219,11 @@ namespace Plan
                                 break;
                         }
                         first = false;
+                    }
+                    else
+                    {
+                        Floors.RemoveAt(Floors.Count - 1);
+                        full = true;
                     }
                 }
 
@@ -247,9 +254,8 @@ namespace Plan
                     }
                     plan.Add("");
                 }
-                // The output goes next to the input with .in replaced by .04; every .in in the
-                // path is replaced, not only the extension.
-                File.WriteAllLines(npath.Replace(".in", ".04"), plan);
+                // The output goes next to the input with the extension .in replaced by .04.
+                File.WriteAllLines(Path.ChangeExtension(npath, ".04"), plan);
             }
                 #endregion
 
