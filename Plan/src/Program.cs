@@ -275,9 +275,9 @@ namespace Plan
         /// Takes one from the first entry of this size that has stock and returns its index.
         /// Callers check with Any first, since FindIndex returns -1 when nothing matches.
         /// </summary>
-        private static int Divide(int X, int Y)
+        private static int Divide(int x, int y)
         {
-            int i = pieces.FindIndex(c => c.Item4 == X && c.Item5 == Y && c.Item6 > 0);
+            int i = pieces.FindIndex(c => c.Item4 == x && c.Item5 == y && c.Item6 > 0);
             pieces[i] = new Tuple<int, int, int, int, int, int>(pieces[i].Item1, pieces[i].Item2, pieces[i].Item3, pieces[i].Item4, pieces[i].Item5, pieces[i].Item6 - 1);
             return i;
         }
